@@ -24,10 +24,10 @@ public class FadeInScript : MonoBehaviour {
     IEnumerator Fade()
     {
         // Alpha rises by 0.1 every 0.1 seconds, so the fade to black lasts about one second.
-        for (float f = 0f; f <= 1; f += 0.1f)
+        for (int i = 0; i <= 10; i++)
         {
             Color c = blackImage.color;
-            c.a = f;
+            c.a = i / 10f;
             blackImage.color = c;
             yield return new WaitForSeconds(0.1f);
         }

@@ -10,6 +10,7 @@ public class UnityAdsHandler : MonoBehaviour {
 		if (!Advertisement.isInitialized) {
 			Advertisement.Initialize ("YOUR_GAME_ID", true);
 				}
+		UnityAdInitialized ();
 	}
 	
 	IEnumerator showWhenReady()
@@ -24,6 +25,6 @@ public class UnityAdsHandler : MonoBehaviour {
 	
 	public void UnityAdInitialized()
 	{
-
+		StartCoroutine (showWhenReady ());
 	}
 }

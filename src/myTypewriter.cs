@@ -23,11 +23,6 @@ public class myTypewriter : MonoBehaviour
     }
     void assignValues()
     {
-        // A space is appended here and again below, so each space shows as two.
-        if (asd[index] == ' ')
-        {
-            GetComponent<UnityEngine.UI.Text>().text += " ";
-        }
         GetComponent<UnityEngine.UI.Text>().text += asd[index];
         if (index < asd.Length - 1)
         {

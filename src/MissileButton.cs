@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class MissileButton : MonoBehaviour
+{
+	public int totalMissileLauncher;
+}
