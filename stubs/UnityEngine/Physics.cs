@@ -29,8 +29,6 @@ namespace UnityEngine
 	{
 		public Vector3 point;
 		public Collider collider;
-
-		public Transform transform => collider.transform;
 	}
 
 	public struct ContactPoint
