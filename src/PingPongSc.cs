@@ -15,7 +15,7 @@ public class PingPongSc : MonoBehaviour
 
     void Update()
     {
-        Vector3 moveUpDown = new Vector3(0, value, 0);
+        Vector3 moveUpDown = new Vector3(0, value * Time.deltaTime, 0);
         transform.position += moveUpDown;
     }
 

@@ -112,6 +112,7 @@ public class Status_Enemy : MonoBehaviour
 		
 		scoreObj.totalTerroristDestroyed ++;//score
 		
+		CancelInvoke("RunAgain");
 		agent.speed = 0.0f;
 		agent.Stop(true);
 		

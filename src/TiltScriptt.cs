@@ -30,7 +30,7 @@ public class TiltScriptt : MonoBehaviour {
 		Vector3 _currentRory=Vector3.forward;
 		_currentRory=GetComponent<Rigidbody>().rotation* _currentRory;	
 	
-				GetComponent<Rigidbody>().velocity = _currentRory * (Time.deltaTime*AmbientSpeed); 
+				GetComponent<Rigidbody>().velocity = _currentRory * AmbientSpeed; 
 
 
 

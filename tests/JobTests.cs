@@ -22,8 +22,8 @@ public class JobTests : LevelTest
 		Vector3 forward = player.transform.forward;
 		Assert.InRange(forward.x, 0.5f, 0.9f);
 		Vector3 velocity = player.GetComponent<Rigidbody>().velocity;
-		Assert.Equal(forward.x * Dt * 100f, velocity.x, 4);
-		Assert.Equal(forward.z * Dt * 100f, velocity.z, 4);
+		Assert.Equal(forward.x * 100f, velocity.x, 3);
+		Assert.Equal(forward.z * 100f, velocity.z, 3);
 	}
 
 	[Fact]
@@ -89,6 +89,7 @@ public class JobTests : LevelTest
 		Run(0.3f);
 		Assert.Equal(1, score.totalTerroristDestroyed);
 		Run(4.4f);
+		Assert.Equal(0f, soldier.GetComponent<NavMeshAgent>().speed);
 		Assert.True(soldier);
 		Run(0.4f);
 		Assert.False(soldier);
@@ -339,9 +340,9 @@ public class JobTests : LevelTest
 		Run(2f);
 		Assert.Equal(10f, GameObject.Find("Missile").transform.position.z, 2);
 		Assert.Equal(20f, GameObject.Find("Enemy").transform.position.z, 2);
-		Assert.Equal(12f, GameObject.Find("Buoy").transform.position.y, 2);
+		Assert.Equal(0.2f, GameObject.Find("Buoy").transform.position.y, 2);
 		Run(3f);
-		Assert.InRange(GameObject.Find("Buoy").transform.position.y, 5.5f, 6.5f);
+		Assert.InRange(GameObject.Find("Buoy").transform.position.y, 0.09f, 0.11f);
 		Run(6f);
 		Assert.Equal(9f, GameObject.Find("Boat").transform.position.z, 1);
 		Run(12f);

@@ -209,7 +209,7 @@ namespace UnityEngine
 
 		public bool IsInvoking(string methodName) => Engine.invokes.Exists(i => i.target == this && i.method == methodName);
 
-		public void CancelInvoke() => Engine.invokes.RemoveAll(i => i.target == this);
+		public void CancelInvoke(string methodName = null) => Engine.invokes.RemoveAll(i => i.target == this && (methodName == null || i.method == methodName));
 
 		public void StartCoroutine(IEnumerator routine) => Engine.Resume(new Engine.Routine { owner = this, routine = routine });
 
