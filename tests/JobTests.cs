@@ -22,8 +22,8 @@ public class JobTests : LevelTest
 		Vector3 forward = player.transform.forward;
 		Assert.InRange(forward.x, 0.5f, 0.9f);
 		Vector3 velocity = player.GetComponent<Rigidbody>().velocity;
-		Assert.Equal(forward.x * 100f, velocity.x, 3);
-		Assert.Equal(forward.z * 100f, velocity.z, 3);
+		Assert.Equal(forward.x * 100f, velocity.x, 4);
+		Assert.Equal(forward.z * 100f, velocity.z, 4);
 	}
 
 	[Fact]
@@ -342,7 +342,7 @@ public class JobTests : LevelTest
 		Assert.Equal(20f, GameObject.Find("Enemy").transform.position.z, 2);
 		Assert.Equal(0.2f, GameObject.Find("Buoy").transform.position.y, 2);
 		Run(3f);
-		Assert.InRange(GameObject.Find("Buoy").transform.position.y, 0.09f, 0.11f);
+		Assert.InRange(GameObject.Find("Buoy").transform.position.y, 0.095f, 0.105f);
 		Run(6f);
 		Assert.Equal(9f, GameObject.Find("Boat").transform.position.z, 1);
 		Run(12f);
