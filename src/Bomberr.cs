@@ -6,7 +6,7 @@ public class Bomberr : MonoBehaviour
 	GameObject targetObj;
 	public float MoveSpeed;
 	public GameObject bomb;
-	GameObject lvlHandler,Playerr;
+	GameObject lvlHandler,player;
 	PlayerHealth healthObj;
 	
 	
@@ -17,9 +17,9 @@ public class Bomberr : MonoBehaviour
 		transform.LookAt(Camera.main.transform.position);
 
 		lvlHandler = GameObject.Find("LevelHandler");
-		Playerr = lvlHandler.GetComponent<LevelHandler>().myPlayer;
+		player = lvlHandler.GetComponent<LevelHandler>().myPlayer;
 
-		healthObj = Playerr.GetComponent<PlayerHealth>();
+		healthObj = player.GetComponent<PlayerHealth>();
 
 	}
 	

@@ -3,14 +3,14 @@ using UnityEngine;
 public class HelicopterBulletScript : MonoBehaviour {
 
     public GameObject missile;
-    private GameObject helicopterPOs;
+    private GameObject launchPoint;
 
 	// Use this for initialization
 	void Start () {
 
         // The spawn point is looked up by name once; without it in the scene, every missile spawn
         // fails.
-        helicopterPOs = GameObject.Find("bbbb");
+        launchPoint = GameObject.Find("bbbb");
 	}
 	
 	// Update is called once per frame
@@ -27,7 +27,7 @@ public class HelicopterBulletScript : MonoBehaviour {
             Vector3 force = new Vector3(0, -0.2f, 1) * 10; //Calculate direction in z-plane
             force = transform.TransformPoint(force);
 
-            GameObject missileInstance = Instantiate(missile, helicopterPOs.transform.position, helicopterPOs.transform.rotation) as GameObject; //Instantiates missile at the helicopter's position and rotation
+            GameObject missileInstance = Instantiate(missile, launchPoint.transform.position, launchPoint.transform.rotation) as GameObject; //Instantiates missile at the helicopter's position and rotation
 
             Physics.IgnoreCollision(missileInstance.GetComponent<Collider>(), GetComponent<Collider>()); //Ignore collision between the missile and this object
 

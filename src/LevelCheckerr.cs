@@ -21,10 +21,10 @@ public class LevelCheckerr : MonoBehaviour {
     void OnEnable()
     {
         // The cleared-level count indexes both arrays, so each needs more entries than that count.
-        int val = PlayerPrefs.GetInt("NoOfLevelsCleared", 0);
+        int levelsCleared = PlayerPrefs.GetInt("NoOfLevelsCleared", 0);
 
-        allMedals[val].SetActive(true);
-        achievedText.GetComponent<myTypewriter>().asd = allMissionsStatment[val];
+        allMedals[levelsCleared].SetActive(true);
+        achievedText.GetComponent<myTypewriter>().asd = allMissionsStatment[levelsCleared];
 
 
     }

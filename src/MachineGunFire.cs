@@ -6,7 +6,7 @@ public class MachineGunFire : MonoBehaviour {
 
     private bool isFireButtonPressed;
     private GameObject lvlHandler;
-    private GameObject Playerr;
+    private GameObject player;
     private GunHanddle gunHandleObj;
     private GameObject myGun;
     private MiniGunInteraction miniObj;
@@ -19,8 +19,8 @@ public class MachineGunFire : MonoBehaviour {
         isFireButtonPressed = false;
         // LevelHandler must exist in the scene with myPlayer and myGun1 assigned, or Start throws.
         lvlHandler = GameObject.Find("LevelHandler");
-        Playerr = lvlHandler.GetComponent<LevelHandler>().myPlayer;
-        gunHandleObj = Playerr.GetComponent<GunHanddle>();
+        player = lvlHandler.GetComponent<LevelHandler>().myPlayer;
+        gunHandleObj = player.GetComponent<GunHanddle>();
 
         myGun = lvlHandler.GetComponent<LevelHandler>().myGun1;
         miniObj = myGun.GetComponent<MiniGunInteraction>();

@@ -29,19 +29,19 @@ public class Reward_HitBody : AS_BulletHiter
 	{
 		print (this.transform.root.gameObject.name);
 
-		string tempAmmo = this.transform.root.gameObject.name;
+		string pickupName = this.transform.root.gameObject.name;
 
 		// The pickup type comes only from the root object's exact instance name, which includes
 		// the "(Clone)" suffix that Instantiate adds. Any other name grants nothing but is still
 		// destroyed.
-		if(tempAmmo == "ammo(Clone)")
+		if(pickupName == "ammo(Clone)")
 		{
 			int initialAmmo = missileObj.totalMissileLauncher;
 			initialAmmo = initialAmmo + 10;
 			missileObj.totalMissileLauncher = initialAmmo;
 
 		}
-		else if(tempAmmo == "ammo+health(Clone)")
+		else if(pickupName == "ammo+health(Clone)")
 		{
 			// Health is set to full (1.0), not added to.
 			playerHealthObj.healthValue = 1.0f;
@@ -51,7 +51,7 @@ public class Reward_HitBody : AS_BulletHiter
 			missileObj.totalMissileLauncher = initialAmmo;
 
 		}
-		else if(tempAmmo == "health(Clone)")
+		else if(pickupName == "health(Clone)")
 		{
 			playerHealthObj.healthValue = 1.0f;
 		}

@@ -7,7 +7,7 @@ public class SuiCiderAI : MonoBehaviour
     NavMeshAgent agent;
     public GameObject myAnimator, firePoint;
     Animator anim;
-    GameObject lvlHandler, gunVIeww;
+    GameObject lvlHandler, gunView;
     public float runSpeed;
 
     void Start()
@@ -40,7 +40,7 @@ public class SuiCiderAI : MonoBehaviour
         agent.speed = runSpeed;
 
         lvlHandler = GameObject.Find("LevelHandler");
-        gunVIeww = lvlHandler.GetComponent<LevelHandler>().gunView;
+        gunView = lvlHandler.GetComponent<LevelHandler>().gunView;
     }
 
     int assignedPosNumber;
@@ -63,7 +63,7 @@ public class SuiCiderAI : MonoBehaviour
                 firePoint.SetActive(true);
 
                 // Re-aims every frame while in position.
-                transform.LookAt(gunVIeww.transform.position);
+                transform.LookAt(gunView.transform.position);
             }
         }
 	}

@@ -27,10 +27,10 @@ public class TiltScriptt : MonoBehaviour {
 		//Turns our _qRotation's euler angles(Rotation angles around 3 axes) into a rotation and applies it on top of our gameObject's current rotation.
 		GetComponent<Rigidbody>().rotation*=_qRotation;
 		//Rotate the forward direction by GetComponent<Rigidbody>().rotation so it points where our gameObject is facing.
-		Vector3 _currentRory=Vector3.forward;
-		_currentRory=GetComponent<Rigidbody>().rotation* _currentRory;	
+		Vector3 _currentForward=Vector3.forward;
+		_currentForward=GetComponent<Rigidbody>().rotation* _currentForward;	
 	
-				GetComponent<Rigidbody>().velocity = _currentRory * AmbientSpeed; 
+				GetComponent<Rigidbody>().velocity = _currentForward * AmbientSpeed; 
 
 
 
