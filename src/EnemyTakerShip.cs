@@ -24,8 +24,7 @@ public class EnemyTakerShip : MonoBehaviour {
        // shipDestination. It stops once within 17 units.
        if(distance >= 17.0f)
        {
-           Vector3 temp = new Vector3(2.0f, 0.0f, 0.0f);
-           transform.position += temp * Time.deltaTime * movementSpeed;
+           transform.position += new Vector3(2.0f, 0.0f, 0.0f) * Time.deltaTime * movementSpeed;
        }
        else
        {

@@ -24,10 +24,7 @@ public class HelicopterBulletScript : MonoBehaviour {
         // Only a button named btnFire spawns a missile.
         if (gameObject.name == "btnFire")
         {
-            Vector3 force = new Vector3(0, -0.2f, 1) * 10; //Calculate direction in z-plane
-            force = transform.TransformPoint(force);
-
-            GameObject missileInstance = Instantiate(missile, launchPoint.transform.position, launchPoint.transform.rotation) as GameObject; //Instantiates missile at the helicopter's position and rotation
+            GameObject missileInstance = Instantiate(missile, launchPoint.transform.position, launchPoint.transform.rotation); //Instantiates missile at the helicopter's position and rotation
 
             Physics.IgnoreCollision(missileInstance.GetComponent<Collider>(), GetComponent<Collider>()); //Ignore collision between the missile and this object
 

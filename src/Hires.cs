@@ -51,14 +51,14 @@ public class Hires : MonoBehaviour
         if (takeHiResShot) {
             RenderTexture rt = new RenderTexture(resWidth, resHeight, 24);
             // The camera renders into the large offscreen texture instead of the screen.
-            Camera.main.GetComponent<Camera>().targetTexture = rt;
+            Camera.main.targetTexture = rt;
             Texture2D screenShot = new Texture2D(resWidth, resHeight, TextureFormat.RGB24, false);
-            Camera.main.GetComponent<Camera>().Render();
+            Camera.main.Render();
             // ReadPixels reads from the active render texture, so that texture must be set first.
             RenderTexture.active = rt;
             screenShot.ReadPixels(new Rect(0, 0, resWidth, resHeight), 0, 0);
             // Normal screen rendering is restored before the texture is destroyed.
-            Camera.main.GetComponent<Camera>().targetTexture = null;
+            Camera.main.targetTexture = null;
             RenderTexture.active = null; // added to avoid errors
             Destroy(rt);
             byte[] bytes = screenShot.EncodeToPNG();

@@ -36,9 +36,7 @@ public class Reward_HitBody : AS_BulletHiter
 		// destroyed.
 		if(pickupName == "ammo(Clone)")
 		{
-			int initialAmmo = missileObj.totalMissileLauncher;
-			initialAmmo = initialAmmo + 10;
-			missileObj.totalMissileLauncher = initialAmmo;
+			missileObj.totalMissileLauncher += 10;
 
 		}
 		else if(pickupName == "ammo+health(Clone)")
@@ -46,9 +44,7 @@ public class Reward_HitBody : AS_BulletHiter
 			// Health is set to full (1.0), not added to.
 			playerHealthObj.healthValue = 1.0f;
 
-			int initialAmmo = missileObj.totalMissileLauncher;
-			initialAmmo = initialAmmo + 5;
-			missileObj.totalMissileLauncher = initialAmmo;
+			missileObj.totalMissileLauncher += 5;
 
 		}
 		else if(pickupName == "health(Clone)")

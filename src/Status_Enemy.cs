@@ -101,7 +101,6 @@ public class Status_Enemy : MonoBehaviour
 	{
 		
 		
-		int index = xx;
 		
 				
 		// Untagging removes the enemy from the ship's "Enemy" count and stops SuiCiderAI from
