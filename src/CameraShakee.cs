@@ -6,7 +6,7 @@ public class CameraShakee : MonoBehaviour
     float t;
 	public GameObject bomb;
 
-    bool isParticalExecute;
+    bool isParticleExecuted;
 
     void Start()
     {
@@ -21,7 +21,7 @@ public class CameraShakee : MonoBehaviour
     /// </summary>
     void OnEnable()
     {
-        isParticalExecute = false;
+        isParticleExecuted = false;
 
         // The int overload gives 2 to 5. Shake needs 5 (one in four) and the bomb needs 4 or 5
         // (one in two).
@@ -47,7 +47,7 @@ public class CameraShakee : MonoBehaviour
                 transform.position += new Vector3(x, y, z);
             }
 
-            if(!isParticalExecute)
+            if(!isParticleExecuted)
             {
                 if(rand >= 4)
                 {
@@ -55,7 +55,7 @@ public class CameraShakee : MonoBehaviour
                 }
                 
 
-                isParticalExecute = true;
+                isParticleExecuted = true;
             }
         }
 

@@ -7,7 +7,7 @@ public class Status_Enemy : MonoBehaviour
 	public AudioClip[] hitsound;
 	GameObject animaleHObj;
 	NavMeshAgent agent;
-	Vector3 velositydamage;
+	Vector3 velocityDamage;
 	public GameObject myAnimator;
 	Animator anim;
 	GameObject lvlHandler;
@@ -26,10 +26,10 @@ public class Status_Enemy : MonoBehaviour
 	}
 	
 
-	public void ApplyDamage(int damage, Vector3 velosity)
+	public void ApplyDamage(int damage, Vector3 velocity)
 	{
 	}
-	public void ApplyDamage(int damage, Vector3 velosity,int deadIndex)
+	public void ApplyDamage(int damage, Vector3 velocity,int deadIndex)
 	{
 		// Hits after death are ignored, so Dead is scheduled and scored only once.
 		if (hp <= 0)
@@ -45,7 +45,7 @@ public class Status_Enemy : MonoBehaviour
 			Invoke("RunAgain",1.0f);
 		}
 		
-		this.velositydamage = velosity;
+		this.velocityDamage = velocity;
 		
 		if (hp <= 0)
 		{
@@ -58,7 +58,7 @@ public class Status_Enemy : MonoBehaviour
 	[SerializeField]
 	int xx;
 	
-	public void ApplyDamageByBody(int damage, Vector3 velosity,int deadIndex)
+	public void ApplyDamageByBody(int damage, Vector3 velocity,int deadIndex)
 	{
 		if (hp <= 0)
 			return;
@@ -72,7 +72,7 @@ public class Status_Enemy : MonoBehaviour
 			Invoke("RunAgain",1.0f);
 		}
 		
-		this.velositydamage = velosity;
+		this.velocityDamage = velocity;
 		
 		if (hp <= 0)
 		{
